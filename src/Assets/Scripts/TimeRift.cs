@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class TimeRift : InteractableObject
+{
+    [SerializeField]
+    private TimeRift otherTime;
+
+
+
+    public override void Use()
+    {
+        player.ChangeTime();
+    }
+}
