@@ -1,6 +1,4 @@
 using UnityEngine;
-using UnityEngine.UIElements;
-using Colors = UnityEngine.Color;
 
 public class PlayerController : MonoBehaviour
 {
