@@ -127,6 +127,8 @@ public class Textfield : MonoBehaviour
         }
 
         delayEnabled = true;
+        pageFinished = false;
+        textFinished = false;
         currentPage = 0;
         currentLetter = 0;
         textOnScreen = true;
