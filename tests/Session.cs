@@ -26,4 +26,29 @@ public abstract class Session
     {
         return Engine.objects.Single(o => o.name == name);
     }
+
+    // For the jobs after the tutorial: the tutorial out of the way, the players awake.
+    protected static void SkipTutorial()
+    {
+        Obj("Tutorial").SetActive(false);
+        Room.present.UnlockMovement();
+        Room.past.UnlockMovement();
+    }
+
+    protected static void Beside(string name, float x = 0f, float y = -1.2f)
+    {
+        Room.Active.transform.position = Obj(name).transform.position + new Vector3(x, y, 0f);
+        Keys("wait 2");
+    }
+
+    // Presses the key and returns the text box's first page, then reads on until the box closes.
+    protected static string Use(string key = "space")
+    {
+        Keys(key, "wait 60");
+        string firstPage = Room.Written();
+        for (int page = 0; page < 8 && Room.Written() != ""; page++)
+            Keys("enter", "enter", "wait 60");
+        Assert.Equal("", Room.Written());
+        return firstPage;
+    }
 }
