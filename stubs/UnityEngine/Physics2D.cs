@@ -22,7 +22,7 @@ namespace UnityEngine
         public Vector2 size = new Vector2(1f, 1f);
         private HashSet<BoxCollider2D> touching = new HashSet<BoxCollider2D>();
 
-        private bool Live => enabled && gameObject.activeSelf && Engine.objects.Contains(gameObject);
+        private bool Live => enabled && gameObject.activeSelf;
 
         private bool Touches(BoxCollider2D other)
         {
