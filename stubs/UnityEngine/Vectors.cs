@@ -1,4 +1,4 @@
-// Stands in for Unity's Vector2 and Vector3, with Unity's conversions between them.
+// Stands in for Unity's Vector2 and Vector3, with Unity's conversion from Vector3 to Vector2.
 namespace UnityEngine
 {
     public record struct Vector2(float x, float y)
@@ -18,7 +18,6 @@ namespace UnityEngine
         public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
         public static Vector2 operator *(Vector2 a, float d) => new Vector2(a.x * d, a.y * d);
         public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
-        public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0f);
     }
 
     public record struct Vector3(float x, float y, float z)
