@@ -52,6 +52,11 @@ public class PlayerTests : Session
         Keys("enter", "d 10");
         Assert.Equal("", Room.Written());
         Assert.NotEqual(at, Room.present.transform.position);
+
+        at = Room.present.transform.position;
+        textField.OpenText("");
+        Keys("wait 10", "enter", "d 10");
+        Assert.NotEqual(at, Room.present.transform.position);
     }
 
     [Fact]

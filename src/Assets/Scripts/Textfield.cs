@@ -98,7 +98,7 @@ public class Textfield : MonoBehaviour
             }
         }
 
-        text = new string[j];
+        text = j > 0 ? new string[j] : new string[] { "" };
 
 
         int length = 0;
